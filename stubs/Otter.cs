@@ -72,6 +72,7 @@ namespace Otter
                     using (var graphics = System.Drawing.Graphics.FromImage(frame))
                     {
                         graphics.Clear(DrawingColor.Black);
+                        graphics.SmoothingMode = SmoothingMode.AntiAlias;
                         foreach (var graphic in Scene.Graphics)
                         {
                             graphic.Draw(graphics);
@@ -209,7 +210,6 @@ namespace Otter
             using (var path = new GraphicsPath())
             {
                 path.AddString(text, family, (int)FontStyle.Regular, size, new PointF(X, Y), StringFormat.GenericTypographic);
-                graphics.SmoothingMode = SmoothingMode.AntiAlias;
                 if (OutlineThickness > 0)
                 {
                     using (var pen = new Pen(OutlineColor.Value, 2 * OutlineThickness) { LineJoin = LineJoin.Round })
