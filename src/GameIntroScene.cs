@@ -109,7 +109,7 @@ namespace TestGameApplication
                     plr.X = plr.X + MovementSpeed;
                 }
                 // Once the user clicks the left arrow key, it moves the graphic to the left by a factor of 5
-                if (Input.KeyDown(Key.Left) && plr.X > 25)
+                if (Input.KeyDown(Key.Left) && plr.X > 0)
                 {
                     plr.X = plr.X - MovementSpeed;
                 }

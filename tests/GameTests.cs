@@ -43,7 +43,9 @@ namespace TestGameApplication.Tests
             Step(Key.Right);
             Assert.Equal(5, player.X);
             Step(Key.Left);
-            Assert.Equal(5, player.X);
+            Assert.Equal(0, player.X);
+            Step(Key.Left);
+            Assert.Equal(0, player.X);
             player.X = 615;
             Step(Key.Right);
             Assert.Equal(615, player.X);
